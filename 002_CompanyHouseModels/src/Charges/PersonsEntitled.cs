@@ -1,0 +1,7 @@
+namespace CompanyHouse.Models.Charges
+{
+    public class PersonsEntitled
+    {
+        public string name { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CompanyHouse.Models.Charges
+{
+    public class SecuredDetails
+    {
+        public string type { get; set; }
+        public string description { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CompanyHouse.Models.Company
+{
+    public class AccountingReferenceDate
+    {
+        public string day { get; set; }
+        public string month { get; set; }
+    }
+}

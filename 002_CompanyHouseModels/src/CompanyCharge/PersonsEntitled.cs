@@ -1,0 +1,7 @@
+namespace CompanyHouse.Models.CompanyCharge
+{
+    public class PersonsEntitled
+    {
+        public string name { get; set; }
+    }
+}

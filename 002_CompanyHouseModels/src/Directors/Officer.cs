@@ -1,0 +1,8 @@
+namespace CompanyHouse.Models.Directors
+{
+    public class Officer
+    {
+        public string appointments { get; set; }
+    }
+
+}

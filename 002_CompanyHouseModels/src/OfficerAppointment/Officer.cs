@@ -1,0 +1,7 @@
+namespace CompanyHouse.Models.OfficerAppointment
+{
+    public class Officer
+    {
+        public string appointments { get; set; }
+    }
+}
