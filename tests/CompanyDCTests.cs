@@ -34,6 +34,18 @@ namespace CompanyHouse.Tests
             Assert.Null(acme.vatNextDueDateDays);
             Assert.Equal("1200", rows[1].accountNextDueDateDays);
             Assert.Equal("000", rows[1].returnNextDueDateDays);
+
+            // A date that is empty or can't be read leaves that date blank, and later rows still come back.
+            Assert.True(dc.add("05555555", "Blank Ltd", "", Day(3)));
+            Assert.True(dc.updateDetails("05555555", "not known", "", "", ""));
+            Assert.True(dc.add("08888888", "Gamma Ltd", Day(7), Day(7)));
+            rows = dc.SelectData();
+            Assert.Equal(4, rows.Count);
+            Assert.Null(rows[2].accountNextDueDate);
+            Assert.Null(rows[2].accountNextDueDateDays);
+            Assert.Null(rows[2].vatNextDueDate);
+            Assert.Equal("003", rows[2].returnNextDueDateDays);
+            Assert.Equal("007", rows[3].accountNextDueDateDays);
         }
 
         [Fact]

@@ -78,6 +78,7 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
+				con?.Close();
 				return false;
 			}
 		}
@@ -102,6 +103,7 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
+				con?.Close();
 				return false;
 			}
 		}
@@ -130,6 +132,7 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
+				con?.Close();
 				MessageBox.Show(ex.Message.ToString());
 				return false;
 			}
@@ -154,6 +157,7 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
+				con?.Close();
 				return false;
 			}
 		}
@@ -165,7 +169,7 @@ namespace CompanyHouse.App
 		/// <summary>
 		/// Builds a search where each non-empty argument adds a substring LIKE filter; empty or
 		/// null arguments add none, so no arguments returns every row. The WHERE 1=1 lets each
-		/// filter start with AND. Errors are swallowed and return an empty or partial table.
+		/// filter start with AND. Errors are shown to the user and return an empty or partial table.
 		/// </summary>
 		public DataTable GetDataTable(string regNo = "", string name = "", string accountantInitials = "")
 		{
@@ -219,6 +223,7 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 			return dt;
 		}
@@ -272,11 +277,10 @@ namespace CompanyHouse.App
 					// negative after 32767 rows.
 					oDataItem.counter = cntr += 1;
 
-					// DateTime.Parse uses the current culture and throws on an empty or null
-					// column; the catch below then ends the loop, so one bad row drops it and
-					// every later row.
-					DateTime accountNextDueDate = DateTime.Parse(dr["AccountNextDueDate"].ToString());
-					DateTime returnNextDueDate = DateTime.Parse(dr["ReturnNextDueDate"].ToString());
+					// Dates are read in the current culture; an empty or unparsable date leaves its
+					// text and day count null, as for the VAT date, and the row is still listed.
+					bool accountDateRead = DateTime.TryParse(dr["AccountNextDueDate"].ToString(), out DateTime accountNextDueDate);
+					bool returnDateRead = DateTime.TryParse(dr["ReturnNextDueDate"].ToString(), out DateTime returnNextDueDate);
 
 					oDataItem.companyId = Convert.ToInt32(dr["CompanyId"].ToString());
 					oDataItem.regNo = dr["RegNo"].ToString();
@@ -287,18 +291,17 @@ namespace CompanyHouse.App
 					int calcDays = (accountNextDueDate - DateTime.Today).Days;
 					// "D3" pads to three digits, so 5 becomes "005" and -5 becomes "-005"; values
 					// of 1000 or more keep all digits.
-					oDataItem.accountNextDueDateDays = calcDays.ToString("D3"); // Pad with zeros to at least 3 digits
-					oDataItem.accountNextDueDate = accountNextDueDate.ToString("dd-MMM-yyyy");
+					oDataItem.accountNextDueDateDays = accountDateRead ? calcDays.ToString("D3") : null; // Pad with zeros to at least 3 digits
+					oDataItem.accountNextDueDate = accountDateRead ? accountNextDueDate.ToString("dd-MMM-yyyy") : null;
 
 					calcDays = (returnNextDueDate - DateTime.Today).Days;
-					oDataItem.returnNextDueDateDays = calcDays.ToString("D3"); // Pad with zeros to at least 3 digits
-					oDataItem.returnNextDueDate = returnNextDueDate.ToString("dd-MMM-yyyy");
+					oDataItem.returnNextDueDateDays = returnDateRead ? calcDays.ToString("D3") : null; // Pad with zeros to at least 3 digits
+					oDataItem.returnNextDueDate = returnDateRead ? returnNextDueDate.ToString("dd-MMM-yyyy") : null;
 
-					// VAT date is optional; when absent, vatNextDueDate and vatNextDueDateDays
-					// stay null rather than throwing.
-					if (dr["VatNextDueDate"] != DBNull.Value && dr["VatNextDueDate"] != null && !string.IsNullOrWhiteSpace(dr["VatNextDueDate"].ToString()))
+					// VAT date is optional; when absent or unparsable, vatNextDueDate and
+					// vatNextDueDateDays stay null rather than throwing.
+					if (dr["VatNextDueDate"] != DBNull.Value && dr["VatNextDueDate"] != null && !string.IsNullOrWhiteSpace(dr["VatNextDueDate"].ToString()) && DateTime.TryParse(dr["VatNextDueDate"].ToString(), out DateTime vatNextDueDate))
 					{
-						DateTime vatNextDueDate = DateTime.Parse(dr["VatNextDueDate"].ToString());
 						calcDays = (vatNextDueDate - DateTime.Today).Days;
 						oDataItem.vatNextDueDateDays = calcDays.ToString("D3"); // Pad with zeros to at least 3 digits
 						oDataItem.vatNextDueDate = vatNextDueDate.ToString("dd-MMM-yyyy");
@@ -313,6 +316,8 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
+				con?.Close();
+				MessageBox.Show(ex.Message);
 
 			}
 			return lstData;
@@ -361,6 +366,7 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
+				con?.Close();
 				MessageBox.Show(ex.Message);
 			}
 			return lstData;
@@ -368,7 +374,7 @@ namespace CompanyHouse.App
 
 		/// <summary>
 		/// Returns every company whose RefreshDate is not today's date, mapping the date columns as
-		/// raw stored text. Errors are swallowed and yield whatever rows were read so far.
+		/// raw stored text. Errors are shown to the user and yield whatever rows were read so far.
 		/// </summary>
 		public List<CompanyTC> SelectDataForAPI()
 		{
@@ -409,6 +415,8 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
+				con?.Close();
+				MessageBox.Show(ex.Message);
 
 			}
 			return lstData;
