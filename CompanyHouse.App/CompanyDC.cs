@@ -45,7 +45,7 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 				return false;
 			}
 		}
@@ -133,7 +133,7 @@ namespace CompanyHouse.App
 			catch (Exception ex)
 			{
 				con?.Close();
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 				return false;
 			}
 		}
@@ -253,7 +253,6 @@ namespace CompanyHouse.App
 					query = query + " AND AccountantInitials LIKE '%' || @AccountantInitials || '%'";
 				}
 				con = new SQLiteConnection("Data Source=" + ConfigurationManager.AppSettings["Database"] + "CMS.sqlite;Version=3;");
-				cmd = new SQLiteCommand();
 				con.Open();
 				cmd = new SQLiteCommand(query, con);
 				if (regNo != "")
@@ -338,7 +337,6 @@ namespace CompanyHouse.App
 					query = query + " AND RegNo LIKE '%' || @RegNo || '%'";
 				}
 				con = new SQLiteConnection("Data Source=" + ConfigurationManager.AppSettings["Database"] + "CMS.sqlite;Version=3;");
-				cmd = new SQLiteCommand();
 				con.Open();
 				cmd = new SQLiteCommand(query, con);
 				if (regNo != "")
@@ -386,7 +384,6 @@ namespace CompanyHouse.App
 			{
 				string query = "SELECT * FROM Companies WHERE 1 = 1";
 				con = new SQLiteConnection("Data Source=" + ConfigurationManager.AppSettings["Database"] + "CMS.sqlite;Version=3;");
-				cmd = new SQLiteCommand();
 				con.Open();
 				cmd = new SQLiteCommand(query, con);
 				dr = cmd.ExecuteReader();
@@ -476,7 +473,7 @@ namespace CompanyHouse.App
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString());
+				MessageBox.Show(ex.Message);
 				return count;
 			}
 		}
