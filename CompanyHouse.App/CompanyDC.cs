@@ -54,7 +54,7 @@ namespace CompanyHouse.App
 		/// Rewrites name and all three due dates for the matching RegNo; returns true even when no
 		/// row matches. Errors return false silently, with no message.
 		/// </summary>
-		public bool update(string regNo, string name, string accountNextDueDate, string returnNextDueDate, string vATNextDueDate)
+		public bool update(string regNo, string name, string accountNextDueDate, string returnNextDueDate, string vatNextDueDate)
 		{
 			try
 			{
@@ -70,7 +70,7 @@ namespace CompanyHouse.App
 				cmd.Parameters.AddWithValue("@Name", name);
 				cmd.Parameters.AddWithValue("@AccountNextDueDate", accountNextDueDate);
 				cmd.Parameters.AddWithValue("@ReturnNextDueDate", returnNextDueDate);
-				cmd.Parameters.AddWithValue("@VATNextDueDate", vATNextDueDate);
+				cmd.Parameters.AddWithValue("@VATNextDueDate", vatNextDueDate);
 				cmd.Parameters.AddWithValue("@RegNo", regNo);
 				cmd.ExecuteNonQuery();
 				con.Close();
